@@ -47,7 +47,7 @@ namespace dorneDex.OpenFileDialog
       ShellIconCache iconcache16 = new ShellIconCache(ShellIconCache.IconSize.SmallIcon );
       ShellIconCache iconcache32 = new ShellIconCache(ShellIconCache.IconSize.LargeIcon);
       // Current directory
-      private string currentPath = "\\";
+      private string currentPath = Path.DirectorySeparatorChar.ToString();
       ProgressBar pBar;
       // opening folder stuff
       bool _cancelPopulate;

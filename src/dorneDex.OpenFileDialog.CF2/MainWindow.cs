@@ -39,12 +39,12 @@ namespace dorneDex.OpenFileDialog
                 else
                 {
                     MessageBox.Show("Default path does not exist");
-                    currentPath = "\\";
+                    currentPath = Path.DirectorySeparatorChar.ToString();
                 }
             }
             else
             {
-                currentPath = "\\";
+                currentPath = Path.DirectorySeparatorChar.ToString();
             }
             if (_filter == string.Empty)
             {
@@ -268,7 +268,7 @@ namespace dorneDex.OpenFileDialog
             int position = 0;
             foreach (string txt in txPath.Items)
             {
-                path = path + txt.Trim() + "\\";
+                path = path + txt.Trim() + Path.DirectorySeparatorChar;
                 if (position == txPath.SelectedIndex)
                 {
                     break;
@@ -279,7 +279,7 @@ namespace dorneDex.OpenFileDialog
             path = path.Substring(0, path.Length - 1).Replace("root", string.Empty);
             if (path == string.Empty)
             {
-                path = "\\";
+                path = Path.DirectorySeparatorChar.ToString();
             }
 
             Application.DoEvents();
@@ -299,7 +299,7 @@ namespace dorneDex.OpenFileDialog
             // Begin update of the listview
             this.lvFiles.BeginUpdate();
 
-            if (currentPath != "\\")
+            if (currentPath != Path.DirectorySeparatorChar.ToString())
             {
                 DirectoryInfo directoryInfo = new DirectoryInfo(currentPath);
                 directoryInfo = directoryInfo.Parent;
@@ -308,7 +308,7 @@ namespace dorneDex.OpenFileDialog
                 item = new ListViewItem("..");
                 item.Tag = directoryInfo.FullName;
                 this.lvFiles.Items.Add(item);
-                string[] alldir = currentPath.Split('\\');
+                string[] alldir = currentPath.Split(Path.DirectorySeparatorChar);
                 int position = 0;
                 foreach (string dir in alldir)
                 {
@@ -360,7 +360,6 @@ namespace dorneDex.OpenFileDialog
                 this.lvFiles.Items.Add(listItem);  
                 pBar.Value += 1;
             }
-            this.lvFiles.Columns[0].Width = -1;
             txCurrentPath.Text = currentPath;
             txCurrentPath.SelectionStart = txCurrentPath.Text.Length;
             this.lvFiles.EndUpdate();
