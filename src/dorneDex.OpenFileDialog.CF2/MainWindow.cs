@@ -264,6 +264,10 @@ namespace dorneDex.OpenFileDialog
 
         void txPath_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (txPath.Items.Count == 0)
+            {
+                return;
+            }
             string path = string.Empty;
             int position = 0;
             foreach (string txt in txPath.Items)

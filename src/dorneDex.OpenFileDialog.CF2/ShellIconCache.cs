@@ -43,8 +43,8 @@ namespace  dorneDex.OpenFileDialog
     [DllImport("coredll.dll")]
     static extern int GetSystemMetrics(int nIndex);
 
-    // keeps track of which icons we already have
-    Dictionary<int, int> shellIndexToOurIndex = new Dictionary<int, int>();
+    // keeps track of which icons we already have: by shell index, thumbnails by path
+    Dictionary<object, int> shellIndexToOurIndex = new Dictionary<object, int>();
 
     public ImageList ImageList;
     public bool AllowThumbnails = false;
@@ -82,7 +82,7 @@ namespace  dorneDex.OpenFileDialog
 			{ // Get shell icons
 				SHFILEINFO shfi = new SHFILEINFO();
         IntPtr shil = (IntPtr)0;
-        int arg = 0;
+        object arg = 0;
 
 				// if we haven't already add this icon to our image list and our
         // lookup table
@@ -104,23 +104,23 @@ namespace  dorneDex.OpenFileDialog
           {
             IntPtr handle = ImageList_GetIcon(shil, shfi.iIcon, ILD_NORMAL);
             Icon myIcon = Icon.FromHandle(handle);
-            DestroyIcon(handle);
             shellIndexToOurIndex.Add(shfi.iIcon, ImageList.Images.Count);
             ImageList.Images.Add(myIcon);
+            DestroyIcon(handle);
           }
           arg = shfi.iIcon;
         }
         else
         {
-          IntPtr handle = BMPtoIcon.CreateIcon(new Bitmap(path));
-          if (!shellIndexToOurIndex.ContainsKey(handle.ToInt32()))
+          if (!shellIndexToOurIndex.ContainsKey(path))
           {
+            IntPtr handle = BMPtoIcon.CreateIcon(new Bitmap(path));
             Icon myIcon = Icon.FromHandle(handle);
-            DestroyIcon(handle);
-            shellIndexToOurIndex.Add(handle.ToInt32(), ImageList.Images.Count);
+            shellIndexToOurIndex.Add(path, ImageList.Images.Count);
             ImageList.Images.Add(myIcon);
+            DestroyIcon(handle);
           }
-          arg = handle.ToInt32();
+          arg = path;
 
         }
         return shellIndexToOurIndex[arg];
