@@ -57,21 +57,21 @@ namespace  dorneDex.OpenFileDialog
     // ctor creates an image list sized for the requested icons
     public ShellIconCache(IconSize iconsize)
 		{
-      int SM_CXICONSM = 0;
-      int SM_CYICONSM = 0;
+      int widthMetric = 0;
+      int heightMetric = 0;
       Size = iconsize;
       if (iconsize == IconSize.LargeIcon)
       {
-          SM_CXICONSM = SM_CXICON;
-          SM_CYICONSM = SM_CYICON;
+          widthMetric = SM_CXICON;
+          heightMetric = SM_CYICON;
       }
       else
       {
-          SM_CXICONSM = SM_CXSMICON;
-          SM_CYICONSM = SM_CYSMICON;
+          widthMetric = SM_CXSMICON;
+          heightMetric = SM_CYSMICON;
       }
-        int iconwidth = GetSystemMetrics(SM_CXICONSM);
-      int iconheight = GetSystemMetrics(SM_CYICONSM);
+        int iconwidth = GetSystemMetrics(widthMetric);
+      int iconheight = GetSystemMetrics(heightMetric);
         ImageList = new ImageList();
         this.ImageList.ImageSize = new Size(iconwidth, iconheight);
     }
@@ -81,8 +81,8 @@ namespace  dorneDex.OpenFileDialog
 		{ get 
 			{ // Get shell icons
 				SHFILEINFO shfi = new SHFILEINFO();
-        IntPtr shil = (IntPtr)0;
-        object arg = 0;
+        IntPtr shil = IntPtr.Zero;
+        object key = 0;
 
 				// if we haven't already add this icon to our image list and our
         // lookup table
@@ -91,12 +91,12 @@ namespace  dorneDex.OpenFileDialog
         {
           if (Size == IconSize.LargeIcon)
           {
-            shil = SHGetFileInfo(path, 0, ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
+            shil = SHGetFileInfo(path, 0, ref shfi, (uint)Marshal.SizeOf(shfi),
               SHGFI_SYSICONINDEX);
           }
           else
           {
-            shil = SHGetFileInfo(path, 0, ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
+            shil = SHGetFileInfo(path, 0, ref shfi, (uint)Marshal.SizeOf(shfi),
               SHGFI_SYSICONINDEX | SHGFI_SMALLICON);
           }
 
@@ -108,7 +108,7 @@ namespace  dorneDex.OpenFileDialog
             ImageList.Images.Add(myIcon);
             DestroyIcon(handle);
           }
-          arg = shfi.iIcon;
+          key = shfi.iIcon;
         }
         else
         {
@@ -120,10 +120,10 @@ namespace  dorneDex.OpenFileDialog
             ImageList.Images.Add(myIcon);
             DestroyIcon(handle);
           }
-          arg = path;
+          key = path;
 
         }
-        return shellIndexToOurIndex[arg];
+        return shellIndexToOurIndex[key];
       }
 		}
 	}
