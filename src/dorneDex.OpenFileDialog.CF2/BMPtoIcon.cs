@@ -9,27 +9,26 @@ namespace dorneDex.OpenFileDialog
     {
         public static IntPtr CreateIcon(Bitmap bmp)
         {
-            IntPtr defbmp = bmp.GetHbitmap();
-            Bitmap bmp2;
-            IntPtr colorbmp;
-            using ( bmp2 = new Bitmap(bmp.Width, bmp.Height))
+            IntPtr colorbmp = bmp.GetHbitmap();
+            IntPtr maskbmp;
+            using (Bitmap bmp2 = new Bitmap(bmp.Width, bmp.Height))
             {
                 using (Graphics g = Graphics.FromImage(bmp2)) { g.Clear(Color.Black); }
-                colorbmp = bmp2.GetHbitmap();
+                maskbmp = bmp2.GetHbitmap();
             }
             
             IntPtr ret;
             try
             {
                 ICONINFO myInfos = new ICONINFO();
-                myInfos.hbmColor = defbmp;
-                myInfos.hbmMask = colorbmp;
+                myInfos.hbmColor = colorbmp;
+                myInfos.hbmMask = maskbmp;
                 ret = CreateIconIndirect(myInfos);
             }
             finally
             {
-                DeleteObject(defbmp);
                 DeleteObject(colorbmp);
+                DeleteObject(maskbmp);
             }
             return ret; 
         }
