@@ -11,19 +11,19 @@ namespace dorneDex.OpenFileDialog
     {
       if (bytes > terabyte)
       {
-        return ((double) bytes/(double) terabyte).ToString("0 TB");
+        return ((double)bytes / terabyte).ToString("0 TB");
       }
       else if (bytes > gigabyte)
       {
-          return ((double)bytes / (double)gigabyte).ToString("0 GB");
+          return ((double)bytes / gigabyte).ToString("0 GB");
       }
       else if (bytes > megabyte)
       {
-          return ((double)bytes / (double)megabyte).ToString("0 MB");
+          return ((double)bytes / megabyte).ToString("0 MB");
       }
       else if (bytes > kilobyte)
       {
-        return ((double)bytes/(double)kilobyte).ToString("0 KB");
+        return ((double)bytes / kilobyte).ToString("0 KB");
       }
         
 

@@ -21,12 +21,12 @@ namespace dorneDex.OpenFileDialog
 
         public static string PadLeft(int count, String padstring)
         {
-            string New = string.Empty;
+            string padded = string.Empty;
             for (int i = 0; i < count; i++)
             {
-                New += padstring;
+                padded += padstring;
             }
-            return New;
+            return padded;
 
         }
         #endregion
