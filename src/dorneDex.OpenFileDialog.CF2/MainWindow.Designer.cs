@@ -51,7 +51,7 @@ namespace dorneDex.OpenFileDialog
       ProgressBar pBar;
       // opening folder stuff
       bool _cancelPopulate;
-      Thread t; 
+      Thread detailsThread; 
 
     protected override void Dispose(bool disposing)
     {

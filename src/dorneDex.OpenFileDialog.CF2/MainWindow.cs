@@ -108,9 +108,9 @@ namespace dorneDex.OpenFileDialog
             {
                 Helper.isCancel = false;
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
-                if (t != null)
+                if (detailsThread != null)
                 {
-                    t.Abort();
+                    detailsThread.Abort();
                 }
                 this.Close();
                 return;
@@ -119,9 +119,9 @@ namespace dorneDex.OpenFileDialog
             {
                 Helper.isCancel = true;
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-                if (t != null)
+                if (detailsThread != null)
                 {
-                    t.Abort();
+                    detailsThread.Abort();
                 }
                 this.Close();
                 return;
@@ -229,7 +229,7 @@ namespace dorneDex.OpenFileDialog
             }
         }
         #endregion
-        #region Something
+        #region Input Panel
 
         void inputPanel1_EnabledChanged(object sender, EventArgs e)
         {
@@ -381,8 +381,8 @@ namespace dorneDex.OpenFileDialog
             this.pBar.Value = 0;
             this.pBar.Maximum = this.lvFiles.Items.Count;
             ThreadStart ts = delegate { RefreshFileDetails(lvFiles.Items.Count); };
-            t = new Thread(ts);
-            t.Start();
+            detailsThread = new Thread(ts);
+            detailsThread.Start();
         }
         void RefreshFileDetails(int TotalListViewItems)
         {
